@@ -190,7 +190,6 @@ namespace Jotunn.Managers
         public void AddPrefab(CustomPrefab customPrefab)
         {
             Prefabs.Add(customPrefab.Prefab.name, customPrefab);
-            Cache.Objects.Add(customPrefab.Prefab);
         }
 
         public GameObject GetPrefab(string name)
@@ -208,17 +207,19 @@ namespace Jotunn.Managers
         {
             Instance = new PrefabManager();
             OnVanillaPrefabsAvailable = null;
-            Cache.Objects.Clear();
         }
 
         // What the game has loaded: every object that the managers were given, found by type and name.
         public static class Cache
         {
-            internal static readonly List<Object> Objects = new List<Object>();
-
             public static T GetPrefab<T>(string name) where T : Object
             {
-                return Objects.OfType<T>().FirstOrDefault(o => o.name == name);
+                var loaded = Instance.Prefabs.Values.Select(p => (Object)p.Prefab)
+                    .Concat(ItemManager.Instance.Items.Values.Select(i => i.ItemPrefab))
+                    .Concat(ItemManager.Instance.StatusEffects.Values.Select(s => s.StatusEffect))
+                    .Concat(CreatureManager.Instance.Creatures.Values.Select(c => c.Prefab))
+                    .Concat(ZoneManager.Instance.Locations.Values.Select(l => l.Prefab));
+                return loaded.OfType<T>().FirstOrDefault(o => o.name == name);
             }
         }
     }
@@ -234,13 +235,11 @@ namespace Jotunn.Managers
         public void AddItem(CustomItem customItem)
         {
             Items.Add(customItem.ItemPrefab.name, customItem);
-            PrefabManager.Cache.Objects.Add(customItem.ItemPrefab);
         }
 
         public void AddStatusEffect(CustomStatusEffect customStatusEffect)
         {
             StatusEffects.Add(customStatusEffect.StatusEffect.name, customStatusEffect);
-            PrefabManager.Cache.Objects.Add(customStatusEffect.StatusEffect);
         }
     }
 
@@ -253,7 +252,6 @@ namespace Jotunn.Managers
         public void AddCreature(CustomCreature customCreature)
         {
             Creatures.Add(customCreature.Prefab.name, customCreature);
-            PrefabManager.Cache.Objects.Add(customCreature.Prefab);
         }
     }
 
@@ -274,7 +272,6 @@ namespace Jotunn.Managers
         public void AddCustomLocation(CustomLocation customLocation)
         {
             Locations.Add(customLocation.Prefab.name, customLocation);
-            PrefabManager.Cache.Objects.Add(customLocation.Prefab);
         }
 
         // Raised by the game once its own locations are loaded, at world generation.
