@@ -117,12 +117,21 @@ namespace BepInEx.Configuration
 
         public bool SaveOnConfigSet { get; set; } = true;
 
-        // The setting's value is the file's where the file holds it, else the default.
+        // The setting's value is the file's where the file holds it and it converts, else the default.
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, ConfigDescription configDescription)
         {
-            var value = fileValues.TryGetValue((section, key), out var text)
-                ? (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture)
-                : defaultValue;
+            var value = defaultValue;
+            if (fileValues.TryGetValue((section, key), out var text))
+            {
+                try
+                {
+                    value = (T)Convert.ChangeType(text, typeof(T), CultureInfo.InvariantCulture);
+                }
+                catch (FormatException)
+                {
+                    new ManualLogSource("BepInEx").LogWarning($"Value \"{text}\" of setting [{section}] {key} can't be parsed and is ignored; the default is used");
+                }
+            }
             entries.Add((section, key, configDescription?.Description, Format(defaultValue), Format(value)));
             if (SaveOnConfigSet)
             {
