@@ -78,6 +78,8 @@ public class PluginTests
         Assert.Equal(69, english.Count);
         Assert.Equal("Mon Mon", english["enemy_monmon_mp"]);
         Assert.Equal("Ice Cap", english["item_icecap_mp"]);
+        Assert.Equal(Enumerable.Range(1, 11).Select(n => $"hint_monmon_{n}_mp"), english.Keys.Where(k => k.StartsWith("hint_monmon_")));
+        Assert.Equal(Enumerable.Range(1, 10).Select(n => $"hint_nonnon_{n}_mp"), english.Keys.Where(k => k.StartsWith("hint_nonnon_")));
     }
 
     [Fact]

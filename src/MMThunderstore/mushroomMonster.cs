@@ -142,7 +142,7 @@ internal class mushroomMonsterBundle : BaseUnityPlugin
                 { "hint_monmon_8_mp", "Has a total of eight attacks and one phase" },
                 { "hint_monmon_9_mp", "Does not like Fire or Slash damage" },
                 { "hint_monmon_10_mp", "Casts Poison Spores every forty five seconds" },
-                { "hint_nonnon_11_mp", "Regeneration lasts for three minutes" },
+                { "hint_monmon_11_mp", "Regeneration lasts for three minutes" },
                 //Summoning Piece Text
                 { "prop_monmonsummoningbowl_name_mp", "<size=20><color=olive>Mysterious Mushroom</color></size>" },
                 { "prop_monmonsummoningbowl_use_mp", "You need Ice Cap's to summon <color=orange>Mon Mon</color>\n<size=20><color=#b25e4b>Group Encounter</color></size>\nType: <color=teal>3 to 5 Man</color>\nDifficulty Tier: <color=blue>Deep North</color>" },
