@@ -860,8 +860,8 @@ internal class mushroomMonsterBundle : BaseUnityPlugin
                 CustomCreature CIsporelingPrefab = new CustomCreature(sporelingPrefab, true, mushroomSData);
                 CreatureManager.Instance.AddCreature(CIsporelingPrefab);
             }
-            var swampPrefab = MPAssets.LoadAsset<GameObject>("MushroomMeadows_MP");
-            if (swampPrefab)
+            var meadowsPrefab = MPAssets.LoadAsset<GameObject>("MushroomMeadows_MP");
+            if (meadowsPrefab)
             {
                 var mushroomData = new CreatureConfig
                 {
@@ -870,8 +870,8 @@ internal class mushroomMonsterBundle : BaseUnityPlugin
                         new DropConfig { Item = "UnedibleMushroom_MP", Chance = 50f, MinAmount = 1, MaxAmount = 2 },
                     }
                 };
-                CustomCreature CIswampPrefab = new CustomCreature(swampPrefab, true, mushroomData);
-                CreatureManager.Instance.AddCreature(CIswampPrefab);
+                CustomCreature CImeadowsPrefab = new CustomCreature(meadowsPrefab, true, mushroomData);
+                CreatureManager.Instance.AddCreature(CImeadowsPrefab);
             }
             var forestPrefab = MPAssets.LoadAsset<GameObject>("MushroomForest_MP");
             if (forestPrefab)
@@ -887,8 +887,8 @@ internal class mushroomMonsterBundle : BaseUnityPlugin
                 CustomCreature CIforestPrefab = new CustomCreature(forestPrefab, true, mushroomData);
                 CreatureManager.Instance.AddCreature(CIforestPrefab);
             }
-            var forestPrefab2 = MPAssets.LoadAsset<GameObject>("MushroomSwamp_MP");
-            if (forestPrefab2)
+            var swampPrefab = MPAssets.LoadAsset<GameObject>("MushroomSwamp_MP");
+            if (swampPrefab)
             {
                 var mushroomData = new CreatureConfig
                 {
@@ -898,8 +898,8 @@ internal class mushroomMonsterBundle : BaseUnityPlugin
                          new DropConfig { Item = "ThistleCap_MP", Chance = 15f, MinAmount = 1, MaxAmount = 1 },
                     }
                 };
-                CustomCreature CIforestPrefab2 = new CustomCreature(forestPrefab2, true, mushroomData);
-                CreatureManager.Instance.AddCreature(CIforestPrefab2);
+                CustomCreature CIswampPrefab = new CustomCreature(swampPrefab, true, mushroomData);
+                CreatureManager.Instance.AddCreature(CIswampPrefab);
             }
             var mountainPrefab = MPAssets.LoadAsset<GameObject>("MushroomMountain_MP");
             if (mountainPrefab)
