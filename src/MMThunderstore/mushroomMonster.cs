@@ -278,27 +278,27 @@ internal class mushroomMonsterBundle : BaseUnityPlugin
     {
         try
         {
-            var swampAttack1Prefab = MPAssets.LoadAsset<GameObject>("Mushroom_Attack1_MP");
-            if (swampAttack1Prefab)
+            var mushroomAttack1Prefab = MPAssets.LoadAsset<GameObject>("Mushroom_Attack1_MP");
+            if (mushroomAttack1Prefab)
             {
                 this.Logger.LogMessage($"Mushroom Attacks");
-                CustomItem CIswampAttack1Prefab = new CustomItem(swampAttack1Prefab, true);
-                ItemManager.Instance.AddItem(CIswampAttack1Prefab);
-                var swampAttack2Prefab = MPAssets.LoadAsset<GameObject>("Mushroom_Attack2_MP");
-                CustomItem CIswampAttack2Prefab = new CustomItem(swampAttack2Prefab, true);
-                ItemManager.Instance.AddItem(CIswampAttack2Prefab);
-                var swampAttack3Prefab = MPAssets.LoadAsset<GameObject>("Mushroom_Attack3_MP");
-                CustomItem CIswampAttack3Prefab = new CustomItem(swampAttack3Prefab, true);
-                ItemManager.Instance.AddItem(CIswampAttack3Prefab);
-                var swampAttackMPrefab = MPAssets.LoadAsset<GameObject>("Mushroom_AttackAoE_MP");
-                CustomItem CIswampAttackMPrefab = new CustomItem(swampAttackMPrefab, true);
-                ItemManager.Instance.AddItem(CIswampAttackMPrefab);
-                var swampAttackSPrefab = MPAssets.LoadAsset<GameObject>("MushroomSporeAttack_MP");
-                CustomItem CIswampAttackSPrefab = new CustomItem(swampAttackSPrefab, true);
-                ItemManager.Instance.AddItem(CIswampAttackSPrefab);
-                var swampAttackFPrefab = MPAssets.LoadAsset<GameObject>("MushroomSporeAttackFrost_MP");
-                CustomItem CIswampAttackFPrefab = new CustomItem(swampAttackFPrefab, true);
-                ItemManager.Instance.AddItem(CIswampAttackFPrefab);
+                CustomItem CImushroomAttack1Prefab = new CustomItem(mushroomAttack1Prefab, true);
+                ItemManager.Instance.AddItem(CImushroomAttack1Prefab);
+                var mushroomAttack2Prefab = MPAssets.LoadAsset<GameObject>("Mushroom_Attack2_MP");
+                CustomItem CImushroomAttack2Prefab = new CustomItem(mushroomAttack2Prefab, true);
+                ItemManager.Instance.AddItem(CImushroomAttack2Prefab);
+                var mushroomAttack3Prefab = MPAssets.LoadAsset<GameObject>("Mushroom_Attack3_MP");
+                CustomItem CImushroomAttack3Prefab = new CustomItem(mushroomAttack3Prefab, true);
+                ItemManager.Instance.AddItem(CImushroomAttack3Prefab);
+                var mushroomAttackMPrefab = MPAssets.LoadAsset<GameObject>("Mushroom_AttackAoE_MP");
+                CustomItem CImushroomAttackMPrefab = new CustomItem(mushroomAttackMPrefab, true);
+                ItemManager.Instance.AddItem(CImushroomAttackMPrefab);
+                var mushroomAttackSPrefab = MPAssets.LoadAsset<GameObject>("MushroomSporeAttack_MP");
+                CustomItem CImushroomAttackSPrefab = new CustomItem(mushroomAttackSPrefab, true);
+                ItemManager.Instance.AddItem(CImushroomAttackSPrefab);
+                var mushroomAttackFPrefab = MPAssets.LoadAsset<GameObject>("MushroomSporeAttackFrost_MP");
+                CustomItem CImushroomAttackFPrefab = new CustomItem(mushroomAttackFPrefab, true);
+                ItemManager.Instance.AddItem(CImushroomAttackFPrefab);
                 
                 var mountainAttack1Prefab = MPAssets.LoadAsset<GameObject>("MushroomMountain_Attack1_MP");
                 CustomItem CImountainAttack1Prefab = new CustomItem(mountainAttack1Prefab, true);
@@ -339,25 +339,25 @@ internal class mushroomMonsterBundle : BaseUnityPlugin
                 CustomItem CIdeepNorthAttackSPrefab = new CustomItem(deepNorthAttackSPrefab, true);
                 ItemManager.Instance.AddItem(CIdeepNorthAttackSPrefab);
 
-                var ashlandsAttack1Prefab = MPAssets.LoadAsset<GameObject>("MushroomSwamp_Attack1_MP");
+                var swampAttack1Prefab = MPAssets.LoadAsset<GameObject>("MushroomSwamp_Attack1_MP");
+                CustomItem CIswampAttack1Prefab = new CustomItem(swampAttack1Prefab, true);
+                ItemManager.Instance.AddItem(CIswampAttack1Prefab);
+                var swampAttack2Prefab = MPAssets.LoadAsset<GameObject>("MushroomSwamp_Attack2_MP");
+                CustomItem CIswampAttack2Prefab = new CustomItem(swampAttack2Prefab, true);
+                ItemManager.Instance.AddItem(CIswampAttack2Prefab);
+                var swampAttack3Prefab = MPAssets.LoadAsset<GameObject>("MushroomSwamp_Attack3_MP");
+                CustomItem CIswampAttack3Prefab = new CustomItem(swampAttack3Prefab, true);
+                ItemManager.Instance.AddItem(CIswampAttack3Prefab);
+                
+                var ashlandsAttack1Prefab = MPAssets.LoadAsset<GameObject>("MushroomAshLands_Attack1_MP");
                 CustomItem CIashlandsAttack1Prefab = new CustomItem(ashlandsAttack1Prefab, true);
                 ItemManager.Instance.AddItem(CIashlandsAttack1Prefab);
-                var ashlandsAttack2Prefab = MPAssets.LoadAsset<GameObject>("MushroomSwamp_Attack2_MP");
+                var ashlandsAttack2Prefab = MPAssets.LoadAsset<GameObject>("MushroomAshLands_Attack2_MP");
                 CustomItem CIashlandsAttack2Prefab = new CustomItem(ashlandsAttack2Prefab, true);
                 ItemManager.Instance.AddItem(CIashlandsAttack2Prefab);
-                var ashlandsAttack3Prefab = MPAssets.LoadAsset<GameObject>("MushroomSwamp_Attack3_MP");
+                var ashlandsAttack3Prefab = MPAssets.LoadAsset<GameObject>("MushroomAshLands_Attack3_MP");
                 CustomItem CIashlandsAttack3Prefab = new CustomItem(ashlandsAttack3Prefab, true);
                 ItemManager.Instance.AddItem(CIashlandsAttack3Prefab);
-                
-                var ashlandsAttack1Prefab2 = MPAssets.LoadAsset<GameObject>("MushroomAshLands_Attack1_MP");
-                CustomItem CIashlandsAttack1Prefab2 = new CustomItem(ashlandsAttack1Prefab2, true);
-                ItemManager.Instance.AddItem(CIashlandsAttack1Prefab2);
-                var ashlandsAttack2Prefab2 = MPAssets.LoadAsset<GameObject>("MushroomAshLands_Attack2_MP");
-                CustomItem CIashlandsAttack2Prefab2 = new CustomItem(ashlandsAttack2Prefab2, true);
-                ItemManager.Instance.AddItem(CIashlandsAttack2Prefab2);
-                var ashlandsAttack3Prefab2 = MPAssets.LoadAsset<GameObject>("MushroomAshLands_Attack3_MP");
-                CustomItem CIashlandsAttack3Prefab2 = new CustomItem(ashlandsAttack3Prefab2, true);
-                ItemManager.Instance.AddItem(CIashlandsAttack3Prefab2);
                 
                 var mistlandsAttack1Prefab = MPAssets.LoadAsset<GameObject>("MushroomMistlands_Attack1_MP");
                 CustomItem CImistlandsAttack1Prefab = new CustomItem(mistlandsAttack1Prefab, true);
@@ -389,12 +389,12 @@ internal class mushroomMonsterBundle : BaseUnityPlugin
                 CustomItem CIblackForestAttack3Prefab = new CustomItem(blackForestAttack3Prefab, true);
                 ItemManager.Instance.AddItem(CIblackForestAttack3Prefab);
                 this.Logger.LogMessage($"Mushroom Prefabs");
-                var swampPrefab = MPAssets.LoadAsset<GameObject>("AoE_MushroomAttack_MP");
-                CustomPrefab CIswampPrefab = new CustomPrefab(swampPrefab, false);
-                PrefabManager.Instance.AddPrefab(CIswampPrefab);
-                var spswampPrefab = MPAssets.LoadAsset<GameObject>("MushroomSporeProjectile_MP");
-                CustomPrefab CIspswampPrefab = new CustomPrefab(spswampPrefab, false);
-                PrefabManager.Instance.AddPrefab(CIspswampPrefab);
+                var mushroomPrefab = MPAssets.LoadAsset<GameObject>("AoE_MushroomAttack_MP");
+                CustomPrefab CImushroomPrefab = new CustomPrefab(mushroomPrefab, false);
+                PrefabManager.Instance.AddPrefab(CImushroomPrefab);
+                var spmushroomPrefab = MPAssets.LoadAsset<GameObject>("MushroomSporeProjectile_MP");
+                CustomPrefab CIspmushroomPrefab = new CustomPrefab(spmushroomPrefab, false);
+                PrefabManager.Instance.AddPrefab(CIspmushroomPrefab);
                 var mnprefab = MPAssets.LoadAsset<GameObject>("AoE_MushroomSporesFire_MP");
                 CustomPrefab CImnprefab = new CustomPrefab(mnprefab, false);
                 PrefabManager.Instance.AddPrefab(CImnprefab);
