@@ -743,51 +743,51 @@ internal class mushroomMonsterBundle : BaseUnityPlugin
     {
         try
         {
-            var mrmbPrefab = MPAssets.LoadAsset<GameObject>("MushroomBlackBlue_RD_MP");
-            if (mrmbPrefab)
+            var blackBlueRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomBlackBlue_RD_MP");
+            if (blackBlueRagdollPrefab)
             {
                 this.Logger.LogMessage($"Ragdolls");
-                CustomPrefab CImrmbPrefab = new CustomPrefab(mrmbPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrmbPrefab);
-                var mrmcPrefab = MPAssets.LoadAsset<GameObject>("MushroomBlackRed_RD_MP");
-                CustomPrefab CImrmcPrefab = new CustomPrefab(mrmcPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrmcPrefab);
-                var mrdbPrefab = MPAssets.LoadAsset<GameObject>("MushroomBlue_RD_MP");
-                CustomPrefab CImrdbPrefab = new CustomPrefab(mrdbPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrdbPrefab);
-                var mrmwPrefab = MPAssets.LoadAsset<GameObject>("MushroomCold_RD_MP");
-                CustomPrefab CImrmwPrefab = new CustomPrefab(mrmwPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrmwPrefab);
-                var mrdpPrefab = MPAssets.LoadAsset<GameObject>("MushroomGreen_RD_MP");
-                CustomPrefab CImrdpPrefab = new CustomPrefab(mrdpPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrdpPrefab);
-                var mrsrPrefab = MPAssets.LoadAsset<GameObject>("MushroomJack_RD_MP");
-                CustomPrefab CImrsrPrefab = new CustomPrefab(mrsrPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrsrPrefab);
-                var mrmcrPrefab = MPAssets.LoadAsset<GameObject>("MushroomJungle_RD_MP");
-                CustomPrefab CImrmcrPrefab = new CustomPrefab(mrmcrPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrmcrPrefab);
-                var mrdpvPrefab = MPAssets.LoadAsset<GameObject>("MushroomOrange_RD_MP");
-                CustomPrefab CImrdpvPrefab = new CustomPrefab(mrdpvPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrdpvPrefab);
-                var mrdppPrefab = MPAssets.LoadAsset<GameObject>("MushroomPurple_RD_MP");
-                CustomPrefab CImrdppPrefab = new CustomPrefab(mrdppPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrdppPrefab);
-                var mrdpbPrefab = MPAssets.LoadAsset<GameObject>("MushroomRed_RD_MP");
-                CustomPrefab CImrdpbPrefab = new CustomPrefab(mrdpbPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrdpbPrefab);
-                var mrmbnPrefab = MPAssets.LoadAsset<GameObject>("MushroomSwamp_RD_MP");
-                CustomPrefab CImrmbnPrefab = new CustomPrefab(mrmbnPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrmbnPrefab);
-                var mrmcpPrefab = MPAssets.LoadAsset<GameObject>("MushroomYellow_RD_MP");
-                CustomPrefab CImrmcpPrefab = new CustomPrefab(mrmcpPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrmcpPrefab);
-                var mrdDNpPrefab = MPAssets.LoadAsset<GameObject>("MushroomBossDN_RD_MP");
-                CustomPrefab CImrdDNpPrefab = new CustomPrefab(mrdDNpPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrdDNpPrefab);
-                var mrdSWpPrefab = MPAssets.LoadAsset<GameObject>("MushroomBossSwamp_RD_MP");
-                CustomPrefab CImrdSWpPrefab = new CustomPrefab(mrdSWpPrefab, true);
-                PrefabManager.Instance.AddPrefab(CImrdSWpPrefab);
+                CustomPrefab CIblackBlueRagdollPrefab = new CustomPrefab(blackBlueRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIblackBlueRagdollPrefab);
+                var blackRedRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomBlackRed_RD_MP");
+                CustomPrefab CIblackRedRagdollPrefab = new CustomPrefab(blackRedRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIblackRedRagdollPrefab);
+                var blueRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomBlue_RD_MP");
+                CustomPrefab CIblueRagdollPrefab = new CustomPrefab(blueRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIblueRagdollPrefab);
+                var coldRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomCold_RD_MP");
+                CustomPrefab CIcoldRagdollPrefab = new CustomPrefab(coldRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIcoldRagdollPrefab);
+                var greenRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomGreen_RD_MP");
+                CustomPrefab CIgreenRagdollPrefab = new CustomPrefab(greenRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIgreenRagdollPrefab);
+                var jackRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomJack_RD_MP");
+                CustomPrefab CIjackRagdollPrefab = new CustomPrefab(jackRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIjackRagdollPrefab);
+                var jungleRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomJungle_RD_MP");
+                CustomPrefab CIjungleRagdollPrefab = new CustomPrefab(jungleRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIjungleRagdollPrefab);
+                var orangeRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomOrange_RD_MP");
+                CustomPrefab CIorangeRagdollPrefab = new CustomPrefab(orangeRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIorangeRagdollPrefab);
+                var purpleRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomPurple_RD_MP");
+                CustomPrefab CIpurpleRagdollPrefab = new CustomPrefab(purpleRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIpurpleRagdollPrefab);
+                var redRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomRed_RD_MP");
+                CustomPrefab CIredRagdollPrefab = new CustomPrefab(redRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIredRagdollPrefab);
+                var swampRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomSwamp_RD_MP");
+                CustomPrefab CIswampRagdollPrefab = new CustomPrefab(swampRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIswampRagdollPrefab);
+                var yellowRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomYellow_RD_MP");
+                CustomPrefab CIyellowRagdollPrefab = new CustomPrefab(yellowRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIyellowRagdollPrefab);
+                var bossDNRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomBossDN_RD_MP");
+                CustomPrefab CIbossDNRagdollPrefab = new CustomPrefab(bossDNRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIbossDNRagdollPrefab);
+                var bossSwampRagdollPrefab = MPAssets.LoadAsset<GameObject>("MushroomBossSwamp_RD_MP");
+                CustomPrefab CIbossSwampRagdollPrefab = new CustomPrefab(bossSwampRagdollPrefab, true);
+                PrefabManager.Instance.AddPrefab(CIbossSwampRagdollPrefab);
             }
         }
         catch (Exception e)
