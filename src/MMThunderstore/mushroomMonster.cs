@@ -429,9 +429,9 @@ internal class mushroomMonsterBundle : BaseUnityPlugin
                 var sporelingsFPrefab = MPAssets.LoadAsset<GameObject>("AoE_SporelingSporesFrost_MP");
                 CustomPrefab CIsporelingsFPrefab = new CustomPrefab(sporelingsFPrefab, false);
                 PrefabManager.Instance.AddPrefab(CIsporelingsFPrefab);
-                var passetPrefab = MPAssets.LoadAsset<GameObject>("Sporeling_SporeProjectileFrost_MP");
-                CustomPrefab CIpassetPrefab = new CustomPrefab(passetPrefab, false);
-                PrefabManager.Instance.AddPrefab(CIpassetPrefab);
+                var sporelingProjectileFPrefab = MPAssets.LoadAsset<GameObject>("Sporeling_SporeProjectileFrost_MP");
+                CustomPrefab CIsporelingProjectileFPrefab = new CustomPrefab(sporelingProjectileFPrefab, false);
+                PrefabManager.Instance.AddPrefab(CIsporelingProjectileFPrefab);
                 var sporelingsAttackS3Prefab = MPAssets.LoadAsset<GameObject>("Sporeling_Attack3_MP");
                 CustomItem CIsporelingsAttackS3Prefab = new CustomItem(sporelingsAttackS3Prefab, true);
                 ItemManager.Instance.AddItem(CIsporelingsAttackS3Prefab);
